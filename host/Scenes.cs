@@ -330,5 +330,64 @@ public static class Scenes
 	//-------------------------------- Z_Earn_Ball
 	static void Z_Earn_Ball ()
 	{
+		GameObject camera = Main_Camera ();
+		Canvas ui_Canvas = Game.Canvas ("ui_Canvas", true);
+		Canvas pause_Canvas = Game.Canvas ("pause_Canvas", false);
+		Canvas over_Canvas = Game.Canvas ("gameOver_Canvas", false);
+
+		GameObject runner = Game.Make ("Player");
+		runner.transform.position = new Vector3 (-5f, -0.35f, 0f);
+		Animated (runner, (RuntimeAnimatorController)Resources.Load ("Z_Ball/Z_Goku_Base/Z_Goku_Base_Controller"));
+		runner.AddComponent<AudioSource> ();
+		Z_PlayerController hero = runner.AddComponent<Z_PlayerController> ();
+		hero.ui_Canvas = ui_Canvas;
+		hero.pause_Canvas = pause_Canvas;
+		hero.gameOver_Canvas = over_Canvas;
+		hero.z_Ball_Text = Game.Add<Text> ("z_Ball", ui_Canvas);
+		hero.power_Slider = Game.Add<Slider> ("power_Slider", ui_Canvas);
+		hero.saiyan_Slider = Game.Add<Slider> ("saiyan_Slider", ui_Canvas);
+		hero.ball_Earn_Text = Game.Add<Text> ("ball_Earn", over_Canvas);
+		hero.ball_X2_Text = Game.Add<Text> ("ball_X2", over_Canvas);
+		hero.ball_Total_Text = Game.Add<Text> ("ball_Total", over_Canvas);
+		Game.Fill (hero, hero, "audi_Clip", 5);
+		hero.show_Menu_Adss = Game.Add<Show_Menu_Ads> ("Show_Menu_Ads");
+		camera.AddComponent<Z_Camera> ().player_Trans = runner.transform;
+
+		GameObject planet_Object = Game.Make ("Planet");
+		planet_Object.transform.position = new Vector3 (13.5f, -0.35f, 0f);
+		Animated (planet_Object, Clips.Planet ());
+		planet_Object.AddComponent<AudioSource> ();
+		Z_Planets planet = planet_Object.AddComponent<Z_Planets> ();
+		planet.z_Con = hero;
+		hero.planet_Scrips = planet;
+		planet.planets_S = planet_Object.AddComponent<SpriteRenderer> ();
+		planet.mirror_Ani = Animated (Game.Make ("Mirror", planet_Object.transform), Clips.Effect ());
+		planet.effect = Game.Add<ParticleSystem> ("Planet_Effect");
+		planet.effect_Trans = planet.effect.transform;
+		planet.text_Ani = Animated (Game.Make ("Strike_Texts", ui_Canvas.transform), Clips.Effect ());
+		planet.phantram_Text = Game.Add<Text> ("phantram", planet.text_Ani);
+		planet.pow_Text = Game.Add<Text> ("pow", planet.text_Ani);
+		Game.Fill (planet, planet, "planets_Sprits", 19);
+
+		for (int i = 0; i < 3; i++) {
+			Z_Loop_BackGround tile = Game.Add<Z_Loop_BackGround> ("BackGround_" + i);
+			tile.transform.position = new Vector3 (18.5f * i, 0f, 10f);
+			tile.player_Object = runner.transform;
+		}
+
+		Game.Button ("On_Attack_Planets", ui_Canvas, hero.On_Attack_Planets);
+		Game.Button ("Pause_Game", ui_Canvas, hero.Pause_Game);
+		Game.Button ("Resume_Game", pause_Canvas, hero.Resume_Game);
+		UIButton ui = Ui_Button ();
+		foreach (Canvas canvas in new Canvas[] { pause_Canvas, over_Canvas }) {
+			Game.Button ("ReturnHome", canvas, ui.ReturnHome, hero.OnDesTroy_Ads);
+			Game.Button ("PlayAgain", canvas, ui.PlayAgain, hero.OnDesTroy_Ads);
+		}
+		Z_X2_Ball double_Reward = Game.Add<Z_X2_Ball> ("Z_X2_Ball");
+		double_Reward.z_PlayerCon = hero;
+		double_Reward.freeGold_Button = Game.Button ("ShowAd", over_Canvas, () => double_Reward.ShowAd ());
+		double_Reward.freeGold_Image = double_Reward.freeGold_Button.GetComponent<Image> ();
+		double_Reward.totalGold_Text = hero.ball_Total_Text;
+		double_Reward.x2_Earn_Gold_Text = hero.ball_X2_Text;
 	}
 }
