@@ -60,7 +60,6 @@ namespace UnityEngine
 		[NonSerialized] int next_Event;
 		[NonSerialized] int plays;
 		[NonSerialized] bool started;
-		[NonSerialized] readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 		[NonSerialized] readonly HashSet<string> kept_Triggers = new HashSet<string> ();
 
 		/// <summary>Set before the object starts, its entry clip plays then; set later, its idle clip plays at once.</summary>
@@ -77,11 +76,6 @@ namespace UnityEngine
 		/// <summary>The clip playing now, by name.</summary>
 		public string Playing { get { return playing == null ? null : playing.name; } }
 
-		public bool GetBool (string bool_Name)
-		{
-			return bools.TryGetValue (bool_Name, out bool value) && value;
-		}
-
 		/// <summary>Starts the clip of that name at once; a trigger with no clip is kept and does nothing.</summary>
 		public void SetTrigger (string name)
 		{
@@ -93,9 +87,9 @@ namespace UnityEngine
 			Play (clip);
 		}
 
+		/// <summary>The host's clip tables have no transitions on parameters, so a bool changes no clip.</summary>
 		public void SetBool (string name, bool value)
 		{
-			bools[name] = value;
 		}
 
 		void Play (AnimationClip clip)

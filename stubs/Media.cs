@@ -24,10 +24,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
 
-		public void Play () { isPlaying = true; }
-		public void Stop () { isPlaying = false; }
+		/// <summary>Nothing is heard here.</summary>
+		public void Play () { }
+		public void Stop () { }
 	}
 
 	public class Sprite : Object

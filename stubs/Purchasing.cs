@@ -31,13 +31,11 @@ namespace UnityEngine.Purchasing
 	{
 		public string id { get; }
 		public string storeSpecificId { get; }
-		public ProductType type { get; }
 
 		public ProductDefinition (string id, ProductType type)
 		{
 			this.id = id;
 			storeSpecificId = id;
-			this.type = type;
 		}
 	}
 
