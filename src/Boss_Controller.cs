@@ -165,8 +165,11 @@ public class Boss_Controller : MonoBehaviour {
 		}
 
 		// Clamped before the combo branch too, because combo targets are built from the camera
-		// position and can lie outside the arena.
+		// position and can lie outside the arena; the targets are held to the same x range so a
+		// leg still ends at the arena's edge.
 		Make_Boss_In_Zone ();
+		begin_Combo_Vector.x 								= Mathf.Clamp (begin_Combo_Vector.x, -10f, 10f);
+		combo_Vector.x 										= Mathf.Clamp (combo_Vector.x, -10f, 10f);
 
 		//-----------combo ------------------2
 		if (is_Get_Combo_Player_Active) {

@@ -139,6 +139,19 @@ public class SkillTests : Fight_Start
 	}
 
 	[Fact]
+	public void Special_combo_legs_end_at_the_arena_edge_when_the_camera_stands_off_centre ()
+	{
+		Ready (1, "GOKU_HEALTH", 100);
+		Game.Find ("Main Camera").transform.position = new Vector3 (5f, 0f, -10f);
+		HashSet<string> paths = new HashSet<string> ();
+		paths.Add (Special_Combo (1));
+		Until (() => Hero.player_Combo == 0 && !Boss.isHurt_Boss, 3f);
+		paths.Add (Special_Combo (2));
+		Until (() => Hero.player_Combo == 0, 3f);
+		Assert.Equal (new HashSet<string> { "Combo_1", "Combo_2_1" }, paths);
+	}
+
+	[Fact]
 	public void Saiyan_stages_raise_health_mana_and_damage_up_to_the_saved_level ()
 	{
 		Ready (1, "GOKU_SAIYA_LEVEL", 4, "GOKU_HEALTH", 10, "GOKU_MANA", 10, "GOKU_DAME", 10);
