@@ -129,6 +129,9 @@ public class Z_PlayerController : MonoBehaviour {
 				force_Clrack -= power_Point + force_Clrack / 80;
 				power_Slider.value = force_Clrack;
 				if (force_Clrack <= 0) {
+					// The last step can overshoot below 0, which no strike band takes: the meter
+					// turns at 0, as its slider shows.
+					force_Clrack = 0;
 					is_Increct = true;
 				}
 			}

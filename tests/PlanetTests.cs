@@ -85,6 +85,16 @@ public class PlanetTests : Start
 	}
 
 	[Fact]
+	public void A_strike_as_the_falling_meter_turns_at_zero_cracks_the_planet_and_ends_the_run ()
+	{
+		Run ();
+		Until (() => Meter == 100f, 5f);
+		Strike (-10f, 0.001f);
+		Until (() => Find<Canvas> ("gameOver_Canvas").enabled, 3f);
+		Assert.Equal ("0%", Find<Text> ("phantram").text);
+	}
+
+	[Fact]
 	public void Double_reward_adds_the_runs_balls_again_and_hides_its_button ()
 	{
 		Run ("TOTAL_BALL", 70);
