@@ -26,6 +26,10 @@ public class Show_Video_Ads : MonoBehaviour {
             Advertisement.Show(zone, options);
             
         }
+        else
+        {
+            AdCallbackhandler(ShowResult.Failed);
+        }
     }
 
     private void AdCallbackhandler(ShowResult result)
@@ -45,9 +49,9 @@ public class Show_Video_Ads : MonoBehaviour {
 
             case ShowResult.Failed:
                 
-                //AD was Failed
-                freeGold_Button.enabled = false;
-                freeGold_Object.SetActive(false);
+                //AD was Failed: the offer comes back for another try
+                freeGold_Button.enabled = true;
+                freeGold_Object.SetActive(true);
                 break;
         }
     }

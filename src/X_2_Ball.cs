@@ -17,8 +17,8 @@ public class X_2_Ball : MonoBehaviour {
 	public GameController gamecon;
 
 	public void ShowAd( string zone = "" ) {
-		// The button and image are hidden before the ready check, so they stay hidden even when no
-		// ad is shown.
+		// The button and image are hidden while the ad plays; when no ad is ready, the failed
+		// case shows them again so the offer is kept.
 		freeGold_Button.enabled = false;
 		freeGold_Image.enabled = false;
 		// An empty zone becomes null so the default ad placement is used.
@@ -30,6 +30,8 @@ public class X_2_Ball : MonoBehaviour {
 		
 		if( Advertisement.IsReady( zone ) )
 			Advertisement.Show( zone, options );
+		else
+			AdCallbackhandler( ShowResult.Failed );
 	}
 
 	private void AdCallbackhandler( ShowResult result ) {
@@ -50,8 +52,8 @@ public class X_2_Ball : MonoBehaviour {
 		case ShowResult.Skipped:
 			break;
 		case ShowResult.Failed:	
-			freeGold_Button.enabled = false;
-			freeGold_Image.enabled = false;
+			freeGold_Button.enabled = true;
+			freeGold_Image.enabled = true;
 			break;
 		}
 	}

@@ -17,8 +17,8 @@ public class Z_X2_Ball : MonoBehaviour {
 	public Z_PlayerController z_PlayerCon;
 
 	public void ShowAd( string zone = "" ) {
-		// The button and image are hidden before the ready check, so a tap uses the offer even
-		// when no ad plays.
+		// The button and image are hidden while the ad plays; when no ad is ready, the failed
+		// case shows them again so the offer is kept.
 		freeGold_Button.enabled = false;
 		freeGold_Image.enabled = false;
 		if( string.Equals( zone, string.Empty ) )
@@ -29,6 +29,8 @@ public class Z_X2_Ball : MonoBehaviour {
 		
 		if( Advertisement.IsReady( zone ) )
 			Advertisement.Show( zone, options );
+		else
+			AdCallbackhandler( ShowResult.Failed );
 	}
 	
 	private void AdCallbackhandler( ShowResult result ) {
@@ -47,8 +49,8 @@ public class Z_X2_Ball : MonoBehaviour {
 		case ShowResult.Skipped:
 			break;
 		case ShowResult.Failed:	
-			freeGold_Button.enabled = false;
-			freeGold_Image.enabled = false;
+			freeGold_Button.enabled = true;
+			freeGold_Image.enabled = true;
 			break;
 		}
 	}
