@@ -666,7 +666,7 @@ public class Upgrades_Shop : MonoBehaviour
 			need_Ball_Text[3].text = "Max";
 			// As with the skill caps, this large cost keeps the transformation button locked at
 			// the top level, SSJ4, where the text shows "Max".
-			need_Ball_Value[3] = 9999999;
+			need_Ball_Value[3] = 99999999;
 			saiyan_Ability_Text[0].text = "+7000";
 			saiyan_Ability_Text[1].text = "+800";
 			saiyan_Ability_Text[2].text = "X5";
