@@ -143,10 +143,10 @@ public class Boss_Controller : MonoBehaviour {
 	}
 	
 	//start boss--------------------------------------------------------------------------
-	public 		void 				Add_Ability_Boss (int a, int b, Slider c_Slider) {
-		start_heath_Boss 			= a;
-		boss_Dame 					= b;
-		heath_Boss_Slider 			= c_Slider;
+	public 		void 				Add_Ability_Boss (int health_Boss, int dame_Boss, Slider health_Slider) {
+		start_heath_Boss 			= health_Boss;
+		boss_Dame 					= dame_Boss;
+		heath_Boss_Slider 			= health_Slider;
 		
 		current_Heath_Boss 			= start_heath_Boss;
 		
@@ -414,12 +414,12 @@ public class Boss_Controller : MonoBehaviour {
 		}
 	}
 	//---------------------------------------
-	public 		void 			Add_Dame_Player_Hit_Boss (int a) {
+	public 		void 			Add_Dame_Player_Hit_Boss (int kind_Hit) {
 		
 		// The hit kind picks the damage: 3 and 4 take full player damage, 5 half, 6 triple, 7
 		// quadruple, 8 double; any other kind only plays Hurt. For example, with player damage 10,
 		// kind 5 takes 5 health (integer division), kind 7 takes 40.
-		switch (a) {
+		switch (kind_Hit) {
 		case 3:
 			
 			current_Heath_Boss 								= current_Heath_Boss - PlayerController.current_Dame_Player;

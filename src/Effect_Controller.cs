@@ -51,10 +51,10 @@ public class Effect_Controller : MonoBehaviour {
 		effect_Ani [2].SetTrigger ("Punch_Active");
 	}
 	
-	public 		void 				Add_Trunks_Sword_Effect (Vector3 a) {
+	public 		void 				Add_Trunks_Sword_Effect (Vector3 pos_Sword) {
 		
 		effect_Object [3].SetActive (true);
-		effect_Object [3].transform.position	= a;
+		effect_Object [3].transform.position	= pos_Sword;
 		effect_Ani [3].SetTrigger ("Trunks_Sword_Active");
 	}
 }

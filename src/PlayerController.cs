@@ -449,9 +449,9 @@ skill_1_Image,
   }
 
   /// <summary>
-  /// a selects the kind of hit. Only 3, 4 and 5 have an effect, and other values are ignored.
+  /// Of the hit kinds only 3, 4 and 5 have an effect, and other values are ignored.
   /// </summary>
-  public void Add_Dame_Player_Hit_Dame(int a, int dame) {
+  public void Add_Dame_Player_Hit_Dame(int kind_Hit, int dame) {
     // Hit_Enemy
     if (gameControll.isLost_Win) {
       return;
@@ -465,7 +465,7 @@ skill_1_Image,
     }
     // Case 3 only lowers health and knocks the player down on death. It never sets the hurt state,
     // so it does not interrupt actions.
-    switch (a) {
+    switch (kind_Hit) {
       case 3: // Dame Normal
       current_Player_Health = current_Player_Health - dame;
       slider_Player_Health.value = current_Player_Health;
@@ -1072,31 +1072,31 @@ skill_1_Image,
     text_Time_Skill_For_Active[4].enabled = true;
   }
 
-  public void Check_Spect_Combo_Player_Boss(int a = 0) {
+  public void Check_Spect_Combo_Player_Boss(int random_Side = 0) {
     // Give Direction if boss on x is 0 f
     if (boss_Object.transform.position.x >= 0f) {
-      // Random.Range with int bounds excludes the upper bound, so a is always 1 or 2 and exactly
-      // one branch below runs.
-      a = Random.Range(1, 3);
-      if (a == 1) {
+      // Random.Range with int bounds excludes the upper bound, so random_Side is always 1 or 2
+      // and exactly one branch below runs.
+      random_Side = Random.Range(1, 3);
+      if (random_Side == 1) {
         transform.position = new Vector3(boss_Object.transform.position.x + 1.5f, transform.position.y, 0f);
         transform.localScale = new Vector3(1f, 1f, 1f);
         ani.SetTrigger("Combo_1");
       }
-      if (a == 2) {
+      if (random_Side == 2) {
         transform.position = new Vector3(boss_Object.transform.position.x - 1.5f, transform.position.y, 0f);
         transform.localScale = new Vector3(-1f, 1f, 1f);
         ani.SetTrigger("Combo_2_1");
       }
     }
     else {
-      a = Random.Range(1, 3);
-      if (a == 1) {
+      random_Side = Random.Range(1, 3);
+      if (random_Side == 1) {
         transform.position = new Vector3(boss_Object.transform.position.x + 1.5f, transform.position.y, 0f);
         transform.localScale = new Vector3(1f, 1f, 1f);
         ani.SetTrigger("Combo_2_1");
       }
-      if (a == 2) {
+      if (random_Side == 2) {
         transform.position = new Vector3(boss_Object.transform.position.x - 1.5f, transform.position.y, 0f);
         transform.localScale = new Vector3(-1f, 1f, 1f);
         ani.SetTrigger("Combo_1");

@@ -53,9 +53,9 @@ public class Z_Planets : MonoBehaviour {
 			}
 		}
 	}
-	public void Strike_Planet(float a)
+	public void Strike_Planet(float force_Strike)
 	{
-		force_Clrack = a;
+		force_Clrack = force_Strike;
 		Clrack_Piece ();
 	}
 	/// <summary>
@@ -184,13 +184,13 @@ public class Z_Planets : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// a is the strike tier from 1 to 4 and b the percent shown. The destroy count goes up first,
-	/// so the first planet counts as 1.
+	/// tier_Strike runs from 1 to 4 and phantram_Show is the percent shown. The destroy count
+	/// goes up first, so the first planet counts as 1.
 	/// </summary>
-	void Next_Planets(int a, float b)
+	void Next_Planets(int tier_Strike, float phantram_Show)
 	{
 		planet_Number_Destroy += 1;
-		switch (a) {
+		switch (tier_Strike) {
 		case 1:
 			// The reward grows with both tier and planets destroyed; e.g. tier 2 on the 12th
 			// planet gives 5, which Earn_Ball doubles to 10.
@@ -217,7 +217,7 @@ public class Z_Planets : MonoBehaviour {
 			is_phantram_Run = true;
 			phantram_Text.text = "0";
 			pow_Text.text = "" + Random.Range (21, 31) + " Pow";
-			phantram_Int = (int)b;
+			phantram_Int = (int)phantram_Show;
 			break;
 		case 2:
 			if (planet_Number_Destroy >= 0 && planet_Number_Destroy < 5) {
@@ -242,7 +242,7 @@ public class Z_Planets : MonoBehaviour {
 			is_phantram_Run = true;
 			phantram_Text.text = "0";
 			pow_Text.text = "" + Random.Range(31, 40) + " Pow";
-			phantram_Int = (int)b;
+			phantram_Int = (int)phantram_Show;
 			break;
 		case 3:
 			if (planet_Number_Destroy >= 0 && planet_Number_Destroy < 5) {
@@ -267,7 +267,7 @@ public class Z_Planets : MonoBehaviour {
 			is_phantram_Run = true;
 			phantram_Text.text = "0";
 			pow_Text.text = "" + Random.Range(42, 51) + " Pow";
-			phantram_Int = (int)b;
+			phantram_Int = (int)phantram_Show;
 			break;
 		case 4:
 			if (planet_Number_Destroy >= 0 && planet_Number_Destroy < 5) {
@@ -292,7 +292,7 @@ public class Z_Planets : MonoBehaviour {
 			is_phantram_Run = true;
 			phantram_Text.text = "0";
 			pow_Text.text = "" + Random.Range(53, 68) + " Pow";
-			phantram_Int = (int)b;
+			phantram_Int = (int)phantram_Show;
 			break;
 		}
 		// Meter speed goes up by less as it rises: 0.6 becomes 1.0, then 1.4, and from 6 on it

@@ -162,10 +162,10 @@ public class Z_PlayerController : MonoBehaviour {
 		}
 	}
 
-	public void Earn_Ball(int a)
+	public void Earn_Ball(int ball)
 	{
 		// Every reward is doubled before it is counted.
-		current_Ball += a * 2;
+		current_Ball += ball * 2;
 		z_Ball_Text.text = "" + current_Ball;
 	}
 
