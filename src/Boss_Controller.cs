@@ -67,14 +67,14 @@ public class Boss_Controller : MonoBehaviour {
 	
 	private 			bool 						isPower_Skill;
 	
-	private 			int 						ranDomScoreAttack;
+	private 			int 						next_Normal_Attack;
 	
 	public 				int 						time_Resert_Skill;
 	private 			float 						time_Need_For_Reset_Skill;
 	
 	public 				bool 						isHurt_Boss;
 	
-	private 			float 						pos_P_Y;
+	private 			float 						player_Facing_At_Hit;
 	
 	private 			bool 						isBoss_begin;
 	
@@ -133,7 +133,7 @@ public class Boss_Controller : MonoBehaviour {
 		
 		isPower_Skill 					= false;
 		
-		ranDomScoreAttack 				= 0;
+		next_Normal_Attack 				= 0;
 		   
 		time_Wait_Attack 				= 1.2f;
 
@@ -298,13 +298,13 @@ public class Boss_Controller : MonoBehaviour {
 
 					// Normal attacks cycle 1, 2, then 3 only when score_Attack is 3; any other
 					// score_Attack value leaves the sequence at Attack 2.
-					switch (ranDomScoreAttack) {
+					switch (next_Normal_Attack) {
 					case 0:
 						
 						ani.SetTrigger ("Attack 1");
 						time_Wait_Attack 					= 1.2f;
 						
-						ranDomScoreAttack 					= 1;
+						next_Normal_Attack 					= 1;
 						
 						break;
 					case 1:
@@ -314,10 +314,10 @@ public class Boss_Controller : MonoBehaviour {
 						
 						switch (score_Attack) {
 						case 2:
-							ranDomScoreAttack 				= 0;
+							next_Normal_Attack 				= 0;
 							break;
 						case 3:
-							ranDomScoreAttack 				= 2;
+							next_Normal_Attack 				= 2;
 							break;
 						}
 						
@@ -327,7 +327,7 @@ public class Boss_Controller : MonoBehaviour {
 						ani.SetTrigger ("Attack 3");
 						time_Wait_Attack 					= 1.2f;
 						
-						ranDomScoreAttack 					= 0;
+						next_Normal_Attack 					= 0;
 						
 						break;
 					}
@@ -519,7 +519,7 @@ public class Boss_Controller : MonoBehaviour {
 				
 				// Remembers the player's facing at the hit so Add_Hit_Kame_Dame can knock the boss
 				// back the same way later.
-				pos_P_Y 									=	player_Object.transform.localScale.x;
+				player_Facing_At_Hit 						=	player_Object.transform.localScale.x;
 				ani.SetTrigger ("Hurt");
 
 				isHurt_Boss 								= true;
@@ -562,7 +562,7 @@ public class Boss_Controller : MonoBehaviour {
 					return;
 				}
 				
-				pos_P_Y 									=	player_Object.transform.localScale.x;
+				player_Facing_At_Hit 						=	player_Object.transform.localScale.x;
 				ani.SetTrigger ("Hurt");
 
 				isHurt_Boss 								= true;
@@ -604,7 +604,7 @@ public class Boss_Controller : MonoBehaviour {
 					return;
 				}
 				
-				pos_P_Y 									=	player_Object.transform.localScale.x;
+				player_Facing_At_Hit 						=	player_Object.transform.localScale.x;
 				ani.SetTrigger ("Hurt");
 
 				isHurt_Boss 								= true;
@@ -647,7 +647,7 @@ public class Boss_Controller : MonoBehaviour {
 				return;
 			}
 			
-			pos_P_Y 										=	player_Object.transform.localScale.x;
+			player_Facing_At_Hit 							=	player_Object.transform.localScale.x;
 			
 			ani.SetTrigger ("Hurt");
 			isHurt_Boss 									= true;
@@ -667,7 +667,7 @@ public class Boss_Controller : MonoBehaviour {
 			
 		// Uses the facing stored at the last hit, not the current one, since the player may have
 		// turned since then.
-		if (pos_P_Y < 0) {
+		if (player_Facing_At_Hit < 0) {
 			transform.localScale 						= new Vector3 (1, 1, 1);
 			rb.velocity 								= Vector2.right * 10f;
 		} else {
